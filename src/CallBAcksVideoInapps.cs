@@ -1,0 +1,110 @@
+using UnityEngine;
+using System;
+using Prime31;
+
+public class CallBAcksVideoInapps : MonoBehaviour
+{
+
+	public void VideoWatchedCallBacks(bool watchedFully=true)
+	{
+		Debug.LogError ("VideoWatchedCallBacks="+watchedFully);
+		if (!watchedFully) {
+			return;
+		}
+		if (GirlGameConfigs.currentRewardDetrails == GTARewardType.videoRewardCoins) {
+			AddCoinsCallBack (GirlGameConfigs.mee.videoRewardCoinsToAdd);
+			if(WatchVideoPop.Instance)WatchVideoPop.Instance.gameObject.SetActive (true);
+		} else if (GirlGameConfigs.currentRewardDetrails == GTARewardType.videoRewardCoinsDouble) {
+			AddCoinsCallBack (GirlGameConfigs.mee.videoRewardCoinsToAdd*2 );
+			if (WatchVideoPop.Instance)	WatchVideoPop.Instance.CloseMe ();
+
+		}else if(GirlGameConfigs.currentRewardDetrails == GTARewardType.unlockWeapon) 
+		{
+		} else if(GirlGameConfigs.currentRewardDetrails == GTARewardType.unlockmissions) {
+		}
+		else if(GirlGameConfigs.currentRewardDetrails == GTARewardType.fullhealthresume) {
+			GameManager.staticscript.checkLevelFailVideo = true;
+			GameManager.staticscript.RewardVideoAndGo ();
+		}
+	}
+
+	/// <summary>
+	/// On inapp purchase callbacks.
+	/// </summary>
+	/// <param name="purchase">Purchase.</param>
+	public void InappSuccessCallBacks(GooglePurchase purchase)
+	{
+		Debug.LogError ("InappSuccessCallBacks");
+		if (purchase.productId == GirlGameConfigs.mee.skus [0]) {
+			Debug.Log ("Removed Ads.done.");
+			PlayerPrefs.SetString (GirlGameConfigs.NoAdsDone, "true");
+			GirlGameConfigs.no4Popups = true;
+		} else if (purchase.productId == GirlGameConfigs.mee.skus [1]) {
+			Debug.Log ("Unlock your product here");
+		}
+		else if (purchase.productId == GirlGameConfigs.mee.skus [2]) {
+			Debug.Log ("Unlock your product here");
+		} 
+		else if (purchase.productId == GirlGameConfigs.mee.skus [3]) {
+			Debug.Log ("Unlock your product here");
+		} 
+		else if (purchase.productId == GirlGameConfigs.discountID)
+		{
+			Debug.Log ("Unlock Pro.done............Discount Rewards hear");
+		}
+
+	}
+
+	public static bool isPlayer_In_Ingame()
+    {
+		Debug.LogError ("isPlayer_In_Ingame Working?");
+        if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name.Equals("Game_Theme_1"))
+        {
+            return true;
+
+        }
+        return false;
+    }
+
+	public void showRotationAds_Start()
+    {
+        Debug.Log("showRotationAds_Start=" + GirlGameConfigs.currentPageType);
+    }
+	public void showRotationAds_End()
+    {
+        Debug.Log("showRotationAds_End = " + GirlGameConfigs.currentPageType);
+        
+    }
+
+    /// <summary>
+    /// For product reward purpose
+    /// </summary>
+    /// <param name="addedcoins">Addedcoins.</param>
+	public void AddCoinsCallBack(int addedcoins)
+    {
+		GirlGameConfigs.jarToast("Coins added... "+addedcoins);
+		MenuManager_New.AddCoins (addedcoins);
+	}
+
+	public void onPromoCodeCallBack(string dataa)
+	{
+		if (dataa == "yes") {
+			if (string.IsNullOrEmpty (PlayerPrefs.GetString ("IsPromocodeUsed", string.Empty))) {
+				PlayerPrefs.SetString ("IsPromocodeUsed", "Used");
+				GirlGameConfigs.jarToast ("Successfully Promo Code activated..!");
+				AddCoinsCallBack (0);
+			} else {
+				GirlGameConfigs.jarToast ("Promo Code already used..!");
+			}
+			
+		
+		}
+		else {
+				GirlGameConfigs.jarToast ("Promo Code Invalid..!");
+			}
+			if (dataa == "PROMO_CODE_PLACEHOLDER") {
+				PlayerPrefs.SetInt ("UnlockedL", 550);
+				GirlGameConfigs.jarToast ("All Level Unlocked...Go to menu and come back..");
+			}
+	}
+}
