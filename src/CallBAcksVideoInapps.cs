@@ -20,7 +20,23 @@ public class CallBAcksVideoInapps : MonoBehaviour
 
 		}else if(GirlGameConfigs.currentRewardDetrails == GTARewardType.unlockWeapon) 
 		{
+			// VideoRewardInt is the car slot, 1 to 9, whose button asked for the video.
+			switch (VehicleVideoManager.VideoRewardInt) {
+			case 1: VehicleVideoManager.videoCountOne (); break;
+			case 2: VehicleVideoManager.videoCountTwo (); break;
+			case 3: VehicleVideoManager.videoCountThree (); break;
+			case 4: VehicleVideoManager.videoCountFour (); break;
+			case 5: VehicleVideoManager.videoCountFive (); break;
+			case 6: VehicleVideoManager.videoCountSix (); break;
+			case 7: VehicleVideoManager.videoCountSeven (); break;
+			case 8: VehicleVideoManager.videoCountEight (); break;
+			case 9: VehicleVideoManager.videoCountNine (); break;
+			}
 		} else if(GirlGameConfigs.currentRewardDetrails == GTARewardType.unlockmissions) {
+			// Only the level button that was touched acts, by its isClicked.
+			foreach (WatchVideoLS _button in WatchVideoLSHandlerNew._instance.WatchVideoButtons) {
+				_button.VideoLS ();
+			}
 		}
 		else if(GirlGameConfigs.currentRewardDetrails == GTARewardType.fullhealthresume) {
 			GameManager.staticscript.checkLevelFailVideo = true;
@@ -40,19 +56,42 @@ public class CallBAcksVideoInapps : MonoBehaviour
 			PlayerPrefs.SetString (GirlGameConfigs.NoAdsDone, "true");
 			GirlGameConfigs.no4Popups = true;
 		} else if (purchase.productId == GirlGameConfigs.mee.skus [1]) {
-			Debug.Log ("Unlock your product here");
+			UnlockAllLevels ();
 		}
 		else if (purchase.productId == GirlGameConfigs.mee.skus [2]) {
-			Debug.Log ("Unlock your product here");
+			UnlockAllCars ();
 		} 
 		else if (purchase.productId == GirlGameConfigs.mee.skus [3]) {
-			Debug.Log ("Unlock your product here");
+			UnlockAllLevels ();
+			UnlockAllCars ();
+		} 
+		else if (purchase.productId == GirlGameConfigs.mee.skus [4]) {
+			// GameManager.PreLevelFailUI resumes by itself while this key is there.
+			PlayerPrefs.SetInt ("UnlockResumes", 1);
 		} 
 		else if (purchase.productId == GirlGameConfigs.discountID)
 		{
 			Debug.Log ("Unlock Pro.done............Discount Rewards hear");
 		}
 
+	}
+
+	/// <summary>
+	/// Saves what LevelSelectionManager.Start reads as every level open, and hides the level unlock
+	/// buttons of a level selection on screen.
+	/// </summary>
+	void UnlockAllLevels()
+	{
+		PlayerPrefs.SetInt (StaticVariables.sv_iprefLevels, 25);
+		PlayerPrefs.SetString (StaticVariables.sv_LevelSelectionArray, "1111111111111111111111111");
+		if (LevelSelectionManager.staticscript != null) {
+			LevelSelectionManager.staticscript.PurchaseSuccess_Levels ();
+		}
+	}
+
+	void UnlockAllCars()
+	{
+		PlayerPrefs.SetString (StaticVariables.sv_prefVehiclesBought, "1111111111");
 	}
 
 	public static bool isPlayer_In_Ingame()
@@ -83,7 +122,7 @@ public class CallBAcksVideoInapps : MonoBehaviour
 	public void AddCoinsCallBack(int addedcoins)
     {
 		GirlGameConfigs.jarToast("Coins added... "+addedcoins);
-		MenuManager_New.AddCoins (addedcoins);
+		MenuManager.AddCoins (addedcoins);
 	}
 
 	public void onPromoCodeCallBack(string dataa)

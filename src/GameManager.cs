@@ -56,7 +56,7 @@ public class GameManager : MonoBehaviour
     
     /// <summary>
     /// With the UnlockResumes key present, the resume runs on its own after one second and the
-    /// video and unlock buttons are hidden.
+    /// video and unlock buttons are hidden; without it, the level fails after 5 s with no choice.
     /// </summary>
     public void PreLevelFailUI()
     {
@@ -69,6 +69,10 @@ public class GameManager : MonoBehaviour
             Watch_Video.SetActive(false);
             Unlock_Resume.SetActive(false);
             Resume_Text.SetActive(true);
+        }
+        else
+        {
+            StartCoroutine("ClosePrefailPopUpAutomatic");
         }
     }
     public void PreLevelFailUIOFF()
@@ -84,8 +88,9 @@ public class GameManager : MonoBehaviour
         StartCoroutine("ImageFadeOne");
         StartCoroutine("AutoCamDeactivate");
 
-        // The help image fades in only when the flag is 1; any other value hides it straight away.
-        if (PlayerPrefs.GetInt(StaticVariables.sv_helpShow) == 1)
+        // The help image fades in only while the flag is not yet 1, the first time, and the flag is
+        // then saved as 1; later it is hidden straight away.
+        if (PlayerPrefs.GetInt(StaticVariables.sv_helpShow) != 1)
         {
             
             PlayerPrefs.SetInt(StaticVariables.sv_helpShow, 1);
@@ -286,7 +291,6 @@ public class GameManager : MonoBehaviour
             float levelfinishmin = Mathf.Floor(mf_playTime / 60);
             float levelfinishsec = mf_playTime % 60;
 
-            // Every time band in a Crash level gives 3 stars.
             if (mf_playTime <= 45)
             {
                 UIHandler.staticscript.LevelCompleteUI(3);
@@ -295,15 +299,15 @@ public class GameManager : MonoBehaviour
             }
             else if (mf_playTime > 45 && mf_playTime <= 90)
             {
-                UIHandler.staticscript.LevelCompleteUI(3);
-                PlayerPrefs.SetInt(StaticVariables._levelStarsData + StaticVariables.sv_ilevelSelected.ToString(), 3);
-                StarCheck(3);
+                UIHandler.staticscript.LevelCompleteUI(2);
+                PlayerPrefs.SetInt(StaticVariables._levelStarsData + StaticVariables.sv_ilevelSelected.ToString(), 2);
+                StarCheck(2);
             }
             else if (mf_playTime > 90)
             {
-                UIHandler.staticscript.LevelCompleteUI(3);
-                PlayerPrefs.SetInt(StaticVariables._levelStarsData + StaticVariables.sv_ilevelSelected.ToString(), 3);
-                StarCheck(3);
+                UIHandler.staticscript.LevelCompleteUI(1);
+                PlayerPrefs.SetInt(StaticVariables._levelStarsData + StaticVariables.sv_ilevelSelected.ToString(), 1);
+                StarCheck(1);
             }
         }
         else if (script_levelData.enum_missionType == e_MissionType.TimerBased)
@@ -313,7 +317,7 @@ public class GameManager : MonoBehaviour
             // or more gives 3 stars.
             if (((int)((mf_remainingTime / mf_timeSetInitial)*100)) <= 10)
             {
-                UIHandler.staticscript.LevelCompleteUI(4);
+                UIHandler.staticscript.LevelCompleteUI(1);
                 StarCheck(1);
             }
             else if (((int)((mf_remainingTime / mf_timeSetInitial) * 100)) > 10 && ((int)((mf_remainingTime /mf_timeSetInitial) *100) <= 60))
@@ -334,6 +338,8 @@ public class GameManager : MonoBehaviour
             PlayerPrefs.SetInt(StaticVariables.sv_iprefLevels, StaticVariables.sv_ilevelSelected + 1);
         }
       
+        // The last level has no next level to mark.
+        if (StaticVariables.sv_ilevelSelected < 25)
         WatchVideoLSHandlerNew._instance.UpdateStatusOfUnlock((StaticVariables.sv_ilevelSelected + 1));
        
 
@@ -440,6 +446,10 @@ public class GameManager : MonoBehaviour
     /// </summary>
     public void Resume()
     {
+        if (StaticVariables.enum_GameState == e_GameState.Pause)
+        {
+            StaticVariables.enum_GameState = e_GameState.Gameplay;
+        }
     }
 
     /// <summary>
@@ -447,6 +457,10 @@ public class GameManager : MonoBehaviour
     /// </summary>
     public void Pause()
     {
+        if (StaticVariables.enum_GameState == e_GameState.Gameplay)
+        {
+            StaticVariables.enum_GameState = e_GameState.Pause;
+        }
     }
 
 

@@ -114,6 +114,7 @@ public class LevelFailTween : MonoBehaviour
 
     public void ContinueButtonClicked()
     {
+        GameManager.staticscript.StopCountCoroutine();
         GirlGameConfigs.mee.showAnyRewardedVideo(GTARewardType.fullhealthresume);
         Debug.Log("continue button clicked");
         GameObject temp = GameObject.Find("Pivot");
@@ -124,6 +125,7 @@ public class LevelFailTween : MonoBehaviour
     public void CloseButtonClicked()
     {
         Debug.Log("close button clicked");
+        GameManager.staticscript.StopCountCoroutine();
         GameManager.staticscript.LevelFail();
     }
 

@@ -426,10 +426,15 @@ public class LevelSelectionManager : MonoBehaviour
 		iTween.ValueTo(gameObject, iTween.Hash("from", _fromvalue, "to", _toValue, "time", 0.35f, "delay", 0.12f, "onupdatetarget", gameObject, "onupdate", "FadeValue", "easeType", iTween.EaseType.linear));
 
 	}
+	public void FadeValue(float _value)
+	{
+		mImg_storeAlpha.color = new Color(mImg_storeAlpha.color.r, mImg_storeAlpha.color.g, mImg_storeAlpha.color.b, _value);
+	}
+
 	public void StoreIn()
 	{
 		UiAllOut();
-		Fade(0f, 1f);
+		Fade(0f, 0.75f);
 		script_store.SetSlideValue(1, 0f, mv_store);
 		iTween.ScaleTo(mImg_closeStore.gameObject, iTween.Hash("Scale", Vector3.one, "Time", 1, "delay", 0.75f, "easetype", iTween.EaseType.easeOutElastic));
 
@@ -437,7 +442,6 @@ public class LevelSelectionManager : MonoBehaviour
 	public void StoreOut()
 	{
 		StartCoroutine(UiAllIn(0.5f));
-		// Fades from 0.75 rather than 1, the value StoreIn fades up to.
 		Fade(0.75f, 0f);
 		// Pushes the store panel 1000 units up, off screen.
 		script_store.SetSlideValue(1, 0f, new Vector2(0, 1000));

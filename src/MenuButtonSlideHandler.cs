@@ -34,10 +34,11 @@ public class MenuButtonSlideHandler : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// playDelay is accepted but not used, and there is no play button slide here.
+	/// Each button slides in to its position after its own delay.
 	/// </summary>
 	public void CallMenuButtonSlide(float playDelay, float mgDelay, float storeDelay, float stsDelay){
 
+		script_play.SetSlideValue (mf_animationTime, playDelay, mv_playPosi);
 		script_moreGames.SetSlideValue (mf_animationTime, mgDelay, mv_mgPosi);
 		script_store.SetSlideValue (mf_animationTime, storeDelay, mv_storePosi);
 		script_settings.SetSlideValue (mf_animationTime, stsDelay, mv_stsPosi);
@@ -45,6 +46,7 @@ public class MenuButtonSlideHandler : MonoBehaviour {
 
 	public void OutMenuButton(float playDelay, float mgDelay, float storeDelay, float stsDelay){
 		// Each button slides out to x = -2000, off the left side of the screen.
+		script_play.SetSlideValue (1, playDelay, new Vector2(-2000,121));
 		script_moreGames.SetSlideValue (1, mgDelay, new Vector2(-2000,121));
 		script_store.SetSlideValue (1, storeDelay, new Vector2(-2000,121));
 		script_settings.SetSlideValue (1, stsDelay, new Vector2(-2000,121));

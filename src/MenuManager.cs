@@ -105,15 +105,18 @@ public Image mImg_integerInfo;
 		script_menuUI.gameObject.SetActive(true);
 		// The store and settings buttons follow 0.3 seconds apart from each other.
 		MenuButtonSlideHandler.staticscript.CallMenuButtonSlide(1.5f, 0.3f, 0.6f, 0.9f);
+		StaticVariables.enum_MenuState = e_MenuState.Menu;
 	}
 
 	public IEnumerator SettingsIn(float _delay){
 		yield return new WaitForSeconds(_delay);
 		Fade(0f, 0.75f);
-
+		SlideInSettings();
 	}
 	
 	public void SettingsOut(){
+		Fade(0.75f, 0f);
+		SlideOutSettings();
 	}
 	
 	private void Fade(float _fromvalue, float _toValue){
@@ -122,30 +125,38 @@ public Image mImg_integerInfo;
 	}
 
 	public void FadeValue(float _value){
-
-	
+		mImg_alpha.color = new Color(mImg_alpha.color.r, mImg_alpha.color.g, mImg_alpha.color.b, _value);
 	}
 
 	void SlideInSettings(){
+		script_settingsPanel.SetSlideValue(0.5f, 0f, mv_settingPanelSlide);
+		StaticVariables.enum_MenuState = e_MenuState.Settings;
 	}
 	
 	void SlideOutSettings(){
+		// Pushes the settings panel 1000 units up, off screen.
+		script_settingsPanel.SetSlideValue(0.5f, 0f, new Vector2(0, 1000));
+		StaticVariables.enum_MenuState = e_MenuState.Menu;
 	}
 
 	public void AboutInfoIn(){
 
 		if (mImg_integerInfo.GetComponent<iTween>() == null && mImg_aboutInfo.GetComponent<iTween>() == null) {
+			b_about = true;
+			Fade("AboutInfo", 0f, 1f);
 		}
 	}
 
 	public void AboutInfoOut(){
-
+		b_about = false;
+		Fade("AboutInfo", 1f, 0f);
 	}
 
 
 
 	void Fade(string _functCall, float _fromvalue, float _toValue){
-		
+		// _functCall names the method on this object that takes each value.
+		iTween.ValueTo(mImg_aboutInfo.gameObject, iTween.Hash("from", _fromvalue, "to", _toValue, "time", 0.5f, "onupdatetarget", gameObject, "onupdate", _functCall, "easeType", iTween.EaseType.linear));
 	}
 
 
@@ -153,24 +164,30 @@ public Image mImg_integerInfo;
 	}
 
 	public void AboutInfo(float _value){
+		mImg_aboutInfo.fillAmount = _value;
 	}
 
 	public IEnumerator StoreIn(float _delay){
 
 		yield return new WaitForSeconds(_delay);
-	
-
+		Fade(0f, 0.75f);
+		SlideInStore();
 	}
 
 	void SlideInStore(){
-
+		script_store.SetSlideValue(0.5f, 0f, mv_storePanelSlide);
+		script_storeItems.SetSlideValue(0.5f, 0f, mv_storeItems);
+		StaticVariables.enum_MenuState = e_MenuState.Store;
 } 
 
 public void StoreOut(){
-	
+		Fade(0.75f, 0f);
+		SlideOutStore();
 }
 	public void SlideOutStore(){
-
+		script_store.SetSlideValue(0.5f, 0f, new Vector2(0, 1000));
+		script_storeItems.SetSlideValue(0.5f, 0f, new Vector2(0, 1000));
+		StaticVariables.enum_MenuState = e_MenuState.Menu;
 }
 
 	public void DailyBonusIn(){
@@ -194,6 +211,42 @@ void PlayerPrefsSet(){
 			PlayerPrefs.SetString(StaticVariables.sv_prefVehiclesBought,"1000000000");
 				
 		}
+		// On first run, each of the nine video-unlock cars needs 3 videos.
+		if(!PlayerPrefs.HasKey(StaticVariables.sv_videoCount)){
+			PlayerPrefs.SetInt(StaticVariables.sv_videoCount,3);
+		}
+		if(!PlayerPrefs.HasKey(StaticVariables.sv_videoCount2)){
+			PlayerPrefs.SetInt(StaticVariables.sv_videoCount2,3);
+		}
+		if(!PlayerPrefs.HasKey(StaticVariables.sv_videoCount3)){
+			PlayerPrefs.SetInt(StaticVariables.sv_videoCount3,3);
+		}
+		if(!PlayerPrefs.HasKey(StaticVariables.sv_videoCount4)){
+			PlayerPrefs.SetInt(StaticVariables.sv_videoCount4,3);
+		}
+		if(!PlayerPrefs.HasKey(StaticVariables.sv_videoCount5)){
+			PlayerPrefs.SetInt(StaticVariables.sv_videoCount5,3);
+		}
+		if(!PlayerPrefs.HasKey(StaticVariables.sv_videoCount6)){
+			PlayerPrefs.SetInt(StaticVariables.sv_videoCount6,3);
+		}
+		if(!PlayerPrefs.HasKey(StaticVariables.sv_videoCount7)){
+			PlayerPrefs.SetInt(StaticVariables.sv_videoCount7,3);
+		}
+		if(!PlayerPrefs.HasKey(StaticVariables.sv_videoCount8)){
+			PlayerPrefs.SetInt(StaticVariables.sv_videoCount8,3);
+		}
+		if(!PlayerPrefs.HasKey(StaticVariables.sv_videoCount9)){
+			PlayerPrefs.SetInt(StaticVariables.sv_videoCount9,3);
+		}
+		if(!PlayerPrefs.HasKey(StaticVariables.sv_LevelSelectionArray)){
+			// On first run, only level 1 of the 25 is open.
+			PlayerPrefs.SetString(StaticVariables.sv_LevelSelectionArray,"1000000000000000000000000");
+		}
+		if(!PlayerPrefs.HasKey(StaticVariables.sv_LevelSelectionWatchVideoArray)){
+			// On first run, each of the 25 levels needs 3 videos to unlock; each entry ends in a comma.
+			PlayerPrefs.SetString(StaticVariables.sv_LevelSelectionWatchVideoArray,"3,3,3,3,3,3,3,3,3,3,3,3,3,3,3,3,3,3,3,3,3,3,3,3,3,");
+		}
 
 	}
 
@@ -201,6 +254,19 @@ void PlayerPrefsSet(){
 	public void onDailyBonusClaim(){
 
 
+	}
+
+	/// <summary>
+	/// Adds _coins to the saved money and refreshes the money text of the screen that shows one.
+	/// </summary>
+	public static void AddCoins(int _coins){
+		PlayerPrefs.SetInt(StaticVariables.sv_iprefMoneyEarned, PlayerPrefs.GetInt(StaticVariables.sv_iprefMoneyEarned) + _coins);
+		if(LevelSelectionManager.staticscript != null){
+			LevelSelectionManager.staticscript.UpdateMoneyText();
+		}
+		if(UIHandler.staticscript != null){
+			UIHandler.staticscript.UpdateCashText();
+		}
 	}
 
 

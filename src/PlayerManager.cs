@@ -20,8 +20,8 @@ public class PlayerManager : MonoBehaviour
 	public Transform mt_raycastOrigin_Left;
 
 	/// <summary>
-	/// Only the rays set these flags to true. ResetParkingFlags or a failed collision check clears
-	/// them, so a side found by an earlier check still counts.
+	/// Only the rays set these flags to true. ParkCheck clears them before it casts, so only the
+	/// sides found from where the car stands now count.
 	/// </summary>
 	private bool mb_frontPark;
 	private bool mb_backPark;
@@ -71,6 +71,7 @@ public class PlayerManager : MonoBehaviour
 	/// </summary>
 	public void ParkCheck()
 	{
+		ResetParkingFlags();
 		ForwardRay();
 		BackwardRay();
 		LeftRay();
@@ -199,7 +200,7 @@ public class PlayerManager : MonoBehaviour
 			}
 			else
 			{
-				// Only this branch clears the flags. The other failures leave them as they are.
+				// The next ParkCheck clears the flags too; this branch also clears them at once.
 				mb_frontPark = mb_backPark = mb_rightPark = mb_leftPark =  false;
 			}
 		}

@@ -38,7 +38,7 @@ public class SoundManager : MonoBehaviour
     {
         // Picks music by whichever manager's static reference is already set. If neither is set,
         // no music starts.
-        if (MenuManager_New.staticscript != null)
+        if (MenuManager.staticscript != null)
         {
             MenuMusic();
         }

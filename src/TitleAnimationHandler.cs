@@ -65,6 +65,7 @@ public class TitleAnimationHandler : MonoBehaviour
 	}
 	public void CarGame()
 	{
+		iTween.ScaleTo(mg_carGame, iTween.Hash("scale", Vector3.one, "time", 0.5f, "easeType", iTween.EaseType.easeOutBack));
 	}
 
 	public void ReverseFill(float _value)

@@ -68,6 +68,7 @@ public class UIHandler : MonoBehaviour {
 
 		PlayerPrefs.SetInt(StaticVariables.sv_iprefMoneyEarned,PlayerPrefs.GetInt(StaticVariables.sv_iprefMoneyEarned) + _cashValue);
 		CashTextTween(_cashValue);
+		StartCoroutine(LevelWinDelay(_starValue, 1f));
 	}
 
 	public void LevelFailUI()
@@ -76,6 +77,7 @@ public class UIHandler : MonoBehaviour {
 		mg_levelFailUI.SetActive(true);
 
 		CameraTouchMovementControl.Instance.LevelFailRoateCam = true;
+		StartCoroutine(LevelFailDelay(1f));
 	}
 
 	public void PauseUI()

@@ -21,13 +21,13 @@ public class UIInputHandler : MonoBehaviour
                 break;
             case "Settings":
                 if(StaticVariables.enum_MenuState == e_MenuState.Menu)
-                StartCoroutine(MenuManager_New.staticscript.SettingsIn(0.15f));
+                StartCoroutine(MenuManager.staticscript.SettingsIn(0.15f));
                 break;
             case "Store":
                 Debug.Log("store ");
                 if (StaticVariables.enum_MenuState == e_MenuState.Menu)
                 {
-                    StartCoroutine(MenuManager_New.staticscript.StoreIn(0.15f));
+                    StartCoroutine(MenuManager.staticscript.StoreIn(0.15f));
                     
                      Debug.Log("store ");
                     
@@ -35,9 +35,9 @@ public class UIInputHandler : MonoBehaviour
                 break;
             case "MenuHome":
                 if (StaticVariables.enum_MenuState == e_MenuState.Settings)
-                    MenuManager_New.staticscript.SettingsOut();
+                    MenuManager.staticscript.SettingsOut();
                 else if (StaticVariables.enum_MenuState == e_MenuState.Store)
-                    MenuManager_New.staticscript.StoreOut();
+                    MenuManager.staticscript.StoreOut();
                 break;
             case "Play":
                 StaticVariables.sv_sLoadScene = "CarSelection";
@@ -48,10 +48,10 @@ public class UIInputHandler : MonoBehaviour
                     GirlGameConfigs.mee.rateNow();
                 break;
             case "About":
-                if (!MenuManager_New.staticscript.b_about)
-                    MenuManager_New.staticscript.AboutInfoIn();
+                if (!MenuManager.staticscript.b_about)
+                    MenuManager.staticscript.AboutInfoIn();
                 else
-                    MenuManager_New.staticscript.AboutInfoOut();
+                    MenuManager.staticscript.AboutInfoOut();
                 break;
             case "LevelSelect":
                 if(PlayerPrefs.GetInt(StaticVariables.sv_iprefLevels) >= SwipeControl.mee.currentValue + 1)
@@ -117,10 +117,12 @@ public class UIInputHandler : MonoBehaviour
             case "Resume":
                 PlayerManager.staticscript.StartCar();
                 UIHandler.staticscript.ResumeUI();
+                GameManager.staticscript.Resume();
                 break;
             case "Pause":
                 PlayerManager.staticscript.StopCar();
                 UIHandler.staticscript.PauseUI();
+                GameManager.staticscript.Pause();
                 break;
             case "Next":
                 StaticVariables.sv_sLoadScene = "LevelSelection";

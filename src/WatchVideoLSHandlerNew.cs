@@ -22,9 +22,16 @@ public class WatchVideoLSHandlerNew : MonoBehaviour {
 
 	
 
+	/// <summary>
+	/// Reveals the video button of the first locked level, if any level is still locked.
+	/// </summary>
 	void delayfun()
 	{
-		
+		int _unlocked = PlayerPrefs.GetInt(StaticVariables.sv_iprefLevels);
+		if (_unlocked < WatchVideoButtons.Length)
+		{
+			WatchVideoButtons[_unlocked].EnableThisGameObject();
+		}
 	}
 
 	/// <summary>
