@@ -122,7 +122,7 @@ public static class Program
 	/// </summary>
 	static void Toggle(string _name)
 	{
-		Toggle _toggle = Find(_name).GetComponent<Toggle>();
+		Toggle _toggle = Engine.objects.Find(_go => _go.name == _name && _go.GetComponent<Toggle>() != null).GetComponent<Toggle>();
 		foreach (Toggle _other in _toggle.group.toggles) _other.isOn = _other == _toggle;
 		UnityEngine.Object.FindObjectOfType<GearTogglesUI>().GetActiveToggle(_toggle.group);
 	}

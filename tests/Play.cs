@@ -33,8 +33,13 @@ public sealed class Play : IDisposable
 
 	public string Do(params string[] _commands)
 	{
+		return Printed(() => { foreach (string _command in _commands) Program.Run(_command); });
+	}
+
+	public string Printed(Action _call)
+	{
 		int _from = mw_out.GetStringBuilder().Length;
-		foreach (string _command in _commands) Program.Run(_command);
+		_call();
 		return mw_out.ToString().Substring(_from);
 	}
 
