@@ -143,11 +143,8 @@ public static class Program
 		if (_w.Length > 5) _go.transform.rotation = Quaternion.Euler(0, Number(_w[5]), 0);
 	}
 
-	static bool Seen(GameObject _go) { return _go.activeInHierarchy && _go.transform.lossyScale.x != 0; }
-
 	/// <summary>
-	/// The scene, StaticVariables' state, every text on screen (scaled to nothing is off screen) and
-	/// every playing sound.
+	/// The scene, StaticVariables' state, every active text and every playing sound.
 	/// </summary>
 	static void Show()
 	{
@@ -162,8 +159,8 @@ public static class Program
 		{
 			Text _text = _go.GetComponent<Text>();
 			TextMesh _mesh = _go.GetComponent<TextMesh>();
-			if (Seen(_go) && _text != null && _text.enabled) Console.WriteLine(_go.name + ": " + _text.text);
-			if (Seen(_go) && _mesh != null) Console.WriteLine(_go.name + ": " + _mesh.text.Replace("\n", " "));
+			if (_go.activeInHierarchy && _text != null && _text.enabled) Console.WriteLine(_go.name + ": " + _text.text);
+			if (_go.activeInHierarchy && _mesh != null) Console.WriteLine(_go.name + ": " + _mesh.text.Replace("\n", " "));
 		}
 		foreach (GameObject _go in Engine.Objects)
 		{

@@ -340,7 +340,7 @@ public class GameManager : MonoBehaviour
       
         // The last level has no next level to mark.
         if (StaticVariables.sv_ilevelSelected < 25)
-        WatchVideoLSHandlerNew._instance.UpdateStatusOfUnlock((StaticVariables.sv_ilevelSelected + 1));
+            WatchVideoLSHandlerNew._instance.UpdateStatusOfUnlock((StaticVariables.sv_ilevelSelected + 1));
        
 
 

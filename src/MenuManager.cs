@@ -212,32 +212,12 @@ void PlayerPrefsSet(){
 				
 		}
 		// On first run, each of the nine video-unlock cars needs 3 videos.
-		if(!PlayerPrefs.HasKey(StaticVariables.sv_videoCount)){
-			PlayerPrefs.SetInt(StaticVariables.sv_videoCount,3);
-		}
-		if(!PlayerPrefs.HasKey(StaticVariables.sv_videoCount2)){
-			PlayerPrefs.SetInt(StaticVariables.sv_videoCount2,3);
-		}
-		if(!PlayerPrefs.HasKey(StaticVariables.sv_videoCount3)){
-			PlayerPrefs.SetInt(StaticVariables.sv_videoCount3,3);
-		}
-		if(!PlayerPrefs.HasKey(StaticVariables.sv_videoCount4)){
-			PlayerPrefs.SetInt(StaticVariables.sv_videoCount4,3);
-		}
-		if(!PlayerPrefs.HasKey(StaticVariables.sv_videoCount5)){
-			PlayerPrefs.SetInt(StaticVariables.sv_videoCount5,3);
-		}
-		if(!PlayerPrefs.HasKey(StaticVariables.sv_videoCount6)){
-			PlayerPrefs.SetInt(StaticVariables.sv_videoCount6,3);
-		}
-		if(!PlayerPrefs.HasKey(StaticVariables.sv_videoCount7)){
-			PlayerPrefs.SetInt(StaticVariables.sv_videoCount7,3);
-		}
-		if(!PlayerPrefs.HasKey(StaticVariables.sv_videoCount8)){
-			PlayerPrefs.SetInt(StaticVariables.sv_videoCount8,3);
-		}
-		if(!PlayerPrefs.HasKey(StaticVariables.sv_videoCount9)){
-			PlayerPrefs.SetInt(StaticVariables.sv_videoCount9,3);
+		foreach(string _key in new string[]{StaticVariables.sv_videoCount, StaticVariables.sv_videoCount2, StaticVariables.sv_videoCount3,
+			StaticVariables.sv_videoCount4, StaticVariables.sv_videoCount5, StaticVariables.sv_videoCount6,
+			StaticVariables.sv_videoCount7, StaticVariables.sv_videoCount8, StaticVariables.sv_videoCount9}){
+			if(!PlayerPrefs.HasKey(_key)){
+				PlayerPrefs.SetInt(_key,3);
+			}
 		}
 		if(!PlayerPrefs.HasKey(StaticVariables.sv_LevelSelectionArray)){
 			// On first run, only level 1 of the 25 is open.

@@ -53,14 +53,17 @@ public class CarSelectionTests
 		Assert.Equal(1499, Money);
 		Assert.Equal("1000000000", Vehicles);
 
-		_play.Do("click PrevCar", "click BuyCar", "click BuyCar");
+		_play.Do("click PrevCar", "click BuyCar");
 		Assert.Equal(499, Money);
 		Assert.Equal("1100000000", Vehicles);
+		PlayerPrefs.SetInt(StaticVariables.sv_iprefMoneyEarned, 2000);
+		_play.Do("click BuyCar");
+		Assert.Equal(2000, Money);
 
 		VehicleVideoManager.videounlock = true;
 		CarSelectionUIHandler.staticscript.BuyVehicle(9);
 		VehicleVideoManager.videounlock = false;
-		Assert.Equal(499, Money);
+		Assert.Equal(2000, Money);
 		Assert.Equal("1100000001", Vehicles);
 	}
 

@@ -41,6 +41,7 @@ public class GameTests
 		Assert.Equal(e_GameState.Gameplay, StaticVariables.enum_GameState);
 		Assert.Contains("playing: audio_inGame", _out);
 		Assert.Matches("mtext_timer: 0:5[0-9]", _out);
+		Assert.Contains("mtext_playerMoney: 200", _play.Do("click Video200", "show"));
 	}
 
 	[Fact]

@@ -25,6 +25,7 @@ public class LevelSelectionTests
 		Assert.Equal(Vector3.one, Play.Find("LevelRow").transform.localScale);
 		Assert.Equal(Vector3.zero, LevelSelectionManager.staticscript.mImg_badge.transform.localScale);
 		Assert.NotNull(Play.Find("script_UnlockLevels").GetComponent<iTween>());
+		Assert.Contains("mtext_playerMoney: 500", _play.Do("click Video200", "show"));
 	}
 
 	[Fact]
