@@ -143,8 +143,6 @@ namespace UnityEngine
 			get { return mb_enabled; }
 			set { mb_enabled = value; if (this is MonoBehaviour) Engine.Refresh((MonoBehaviour)this); }
 		}
-
-		public bool isActiveAndEnabled { get { return mb_enabled && gameObject.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -200,7 +198,6 @@ namespace UnityEngine
 		public Transform parent { get; private set; }
 
 		public Transform root { get { return parent == null ? this : parent.root; } }
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int _index) { return children[_index]; }
 
 		public void SetParent(Transform _parent, bool _worldPositionStays = true)

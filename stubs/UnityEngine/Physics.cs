@@ -36,7 +36,7 @@ namespace UnityEngine
 		public bool useGravity = true;
 	}
 
-	public enum ConfigurableJointMotion { Locked, Limited, Free }
+	public enum ConfigurableJointMotion { Locked, Free }
 
 	public class ConfigurableJoint : Component
 	{
@@ -47,7 +47,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public float distance;
-		public Vector3 point;
 	}
 
 	public struct LayerMask
@@ -104,7 +103,7 @@ namespace UnityEngine
 					_far = Math.Min(_far, Math.Max(_t1, _t2));
 				}
 				if (_inside || _near > _far || _near >= _hit.distance) continue;
-				_hit = new RaycastHit { collider = _box, distance = _near, point = _origin + _dir * _near };
+				_hit = new RaycastHit { collider = _box, distance = _near };
 			}
 			return _hit.collider != null;
 		}

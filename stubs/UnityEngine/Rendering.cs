@@ -18,7 +18,6 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		public bool enabled = true;
 		Material m_material;
 		public Material material { get { return m_material ?? (m_material = new Material()); } }
 	}
