@@ -97,6 +97,7 @@ public static class Program
 
 	static void Touch(GameObject _go)
 	{
+		if (_go == null) return;
 		_go.SendMessage("OnMouseDown");
 		_go.SendMessage("OnMouseUp");
 	}
@@ -133,6 +134,7 @@ public static class Program
 	/// </summary>
 	static void Move(GameObject _go, string[] _w)
 	{
+		if (_go == null) return;
 		RCC_CarControllerV3 _car = _go.GetComponent<RCC_CarControllerV3>();
 		if (_car != null && !_car.canControl)
 		{
