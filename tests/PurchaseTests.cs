@@ -73,9 +73,7 @@ public class PurchaseTests
 	public void TheDoubledCoinsVideoAddsFourHundredAndClosesThePopUp()
 	{
 		using Play _play = new Play();
-		_play.Do("wait 4", "click Video200");
-		GirlGameConfigs.currentRewardDetrails = GTARewardType.videoRewardCoinsDouble;
-		Play.Script<CallBAcksVideoInapps>().VideoWatchedCallBacks(true);
+		_play.Do("wait 4", "click Video200", "call GirlGameConfigs showAnyRewardedVideo videoRewardCoinsDouble");
 		Assert.Equal(600, PlayerPrefs.GetInt(StaticVariables.sv_iprefMoneyEarned));
 		Assert.False(WatchVideoPop.Instance.gameObject.activeSelf);
 	}

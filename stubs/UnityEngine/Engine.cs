@@ -268,6 +268,7 @@ namespace UnityEngine
 		{
 			if (_value == null || _type.IsInstanceOfType(_value)) return _value;
 			if (_type == typeof(int) && _value is float) return (int)Math.Round((float)_value);
+			if (_type.IsEnum && _value is string) return Enum.Parse(_type, (string)_value);
 			return System.Convert.ChangeType(_value, _type, CultureInfo.InvariantCulture);
 		}
 	}
