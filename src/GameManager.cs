@@ -486,7 +486,7 @@ public class GameManager : MonoBehaviour
             float temp_minutes = Mathf.Floor(mf_remainingTime / 60);
 
             // Example: 75.4 s shows as "1:15".
-            float temp_seconds = mf_remainingTime % 60;
+            float temp_seconds = Mathf.Floor(mf_remainingTime % 60);
             mtext_timer.text = string.Format("{0:0}:{1:00}", temp_minutes, temp_seconds);
         }
     }
@@ -593,13 +593,13 @@ public class GameManager : MonoBehaviour
     {
         FadeRetryImageOn();
 
-        // With no save point the scene reloads. Otherwise, when the save point has no trailer
-        // transform, the car is repaired, braked, stopped and moved to the save point.
+        // With no save point the scene reloads. Otherwise the car is repaired, braked, stopped and
+        // moved to the save point, and a trailer to the save point's trailer transform where set.
         if (SavePointHandler._instance.LastSavePointTransform == null)
         {
             Application.LoadLevel(Application.loadedLevel);
         }
-        else if (SavePointHandler._instance.LastSavePointTransformTrailer == null)
+        else
         {
             RCCCUrrentCar.repairNow = true;
             RCCCUrrentCar.handbrakeInput = 1e+06f;
@@ -624,6 +624,11 @@ public class GameManager : MonoBehaviour
             RCCCUrrentTrailerRigidBody.velocity = Vector3.zero;
             RCCCUrrentTrailerRigidBody.angularVelocity = Vector3.zero;
             RCCCUrrentTrailerRigidBody.useGravity = false;
+            if (SavePointHandler._instance.LastSavePointTransformTrailer != null)
+            {
+                RCCCUrrentTrailer.transform.position = SavePointHandler._instance.LastSavePointTransformTrailer.position;
+                RCCCUrrentTrailer.transform.rotation = SavePointHandler._instance.LastSavePointTransformTrailer.rotation;
+            }
 
             Invoke("ResettingTrailers", 0.2f);
         }

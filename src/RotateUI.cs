@@ -35,24 +35,31 @@ public class RotateUI : MonoBehaviour
 		switch(str_axis)
 		{
 			case "x":
-				iTween.ValueTo(mRect_this.gameObject, iTween.Hash("from", mRect_this.transform.rotation.x, "to", _rotatePosi, "time", animationTime, "delay", animationDelay, "onupdatetarget", gameObject, "onupdate", "RotateCanvasElement", "loopType", looptypeRotation, "easeType", easeTypeRotate));
+				iTween.ValueTo(mRect_this.gameObject, iTween.Hash("from", mRect_this.transform.eulerAngles.x, "to", _rotatePosi, "time", animationTime, "delay", animationDelay, "onupdatetarget", gameObject, "onupdate", "RotateCanvasElement", "loopType", looptypeRotation, "easeType", easeTypeRotate));
 			break;
 			case "y":
-				iTween.ValueTo(mRect_this.gameObject, iTween.Hash("from", mRect_this.transform.rotation.y, "to", _rotatePosi, "time", animationTime, "delay", animationDelay, "onupdatetarget", gameObject, "onupdate", "RotateCanvasElement", "loopType", looptypeRotation, "easeType", easeTypeRotate));
+				iTween.ValueTo(mRect_this.gameObject, iTween.Hash("from", mRect_this.transform.eulerAngles.y, "to", _rotatePosi, "time", animationTime, "delay", animationDelay, "onupdatetarget", gameObject, "onupdate", "RotateCanvasElement", "loopType", looptypeRotation, "easeType", easeTypeRotate));
 			break;
 			case "z":
-				iTween.ValueTo(mRect_this.gameObject, iTween.Hash("from", mRect_this.transform.rotation.z, "to", _rotatePosi, "time", animationTime, "delay", animationDelay, "onupdatetarget", gameObject, "onupdate", "RotateCanvasElement", "loopType", looptypeRotation, "easeType", easeTypeRotate));
+				iTween.ValueTo(mRect_this.gameObject, iTween.Hash("from", mRect_this.transform.eulerAngles.z, "to", _rotatePosi, "time", animationTime, "delay", animationDelay, "onupdatetarget", gameObject, "onupdate", "RotateCanvasElement", "loopType", looptypeRotation, "easeType", easeTypeRotate));
 			break;
 		}
 	}
 
 	/// <summary>
-	/// iTween calls this on every update with the tweened value. It is applied as an Euler X angle
-	/// to the world rotation, with Y and Z set to zero.
+	/// iTween calls this on every update with the tweened value. It is applied as the Euler angle
+	/// about str_axis to the world rotation, and the other two angles are kept.
 	/// </summary>
 	public void RotateCanvasElement(float rotation)
 	{
 		Debug.Log("Hello Rotate");
-		mRect_this.transform.rotation = Quaternion.Euler( rotation, 0, 0);
+		Vector3 _angles = mRect_this.transform.eulerAngles;
+		switch(str_axis)
+		{
+			case "x": _angles.x = rotation; break;
+			case "y": _angles.y = rotation; break;
+			case "z": _angles.z = rotation; break;
+		}
+		mRect_this.transform.rotation = Quaternion.Euler(_angles.x, _angles.y, _angles.z);
 	}
 }

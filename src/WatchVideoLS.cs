@@ -59,8 +59,8 @@ public class WatchVideoLS : MonoBehaviour {
 
 	void OnMouseDown()
 	{
-		// A press only arms the button. The video is requested on release, and leaving the
-		// collider disarms it, so VideoLS does nothing after a drag-off.
+		// A press only arms the button. The video is requested on release while it is armed;
+		// leaving the collider disarms it, and so does VideoLS once it has acted.
 		isClicked = true;
 
 
@@ -137,6 +137,7 @@ public class WatchVideoLS : MonoBehaviour {
 			selectedLevelRef.UnLockThisLevel();
 			gameObject.SetActive(false);
 		}
+		isClicked = false;
 	}
 	void VideoWatched()
 	{
@@ -148,7 +149,8 @@ public class WatchVideoLS : MonoBehaviour {
 	{
 
 
-		GirlGameConfigs.mee.showAnyRewardedVideo(GTARewardType.unlockmissions);
+		if(isClicked)
+			GirlGameConfigs.mee.showAnyRewardedVideo(GTARewardType.unlockmissions);
 
 		VideoWatched();
 

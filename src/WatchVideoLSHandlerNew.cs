@@ -156,8 +156,8 @@ public class WatchVideoLSHandlerNew : MonoBehaviour {
 		PlayerPrefs.SetString(StaticVariables.sv_LevelSelectionArray,tempString);
 		PlayerPrefs.Save();
 
-		// VideoLS runs after this save and rewrites sv_LevelSelectionArray itself while videos
-		// remain, so its write takes effect last.
+		// VideoLS acts only for a button still armed by a press whose video has not come back;
+		// a button whose video was handled is disarmed, and this save stands.
 		WatchVideoButtons [val - 1].VideoLS ();
 
 		Debug.Log("check::::"+PlayerPrefs.GetString(StaticVariables.sv_LevelSelectionArray));

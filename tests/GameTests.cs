@@ -100,7 +100,8 @@ public class GameTests
 	public void ParkingCompletesTheLevel()
 	{
 		using Play _play = new Play(Tutorial, 1);
-		_play.ToLevel();
+		// A video watched for level 2 leaves its button armed till the video comes back, no longer.
+		_play.ToLevel("touch WatchVideo_2");
 		_play.Do("wait 4");
 		Park(_play);
 		Assert.Equal(e_GameState.LevelComplete, StaticVariables.enum_GameState);
@@ -108,6 +109,7 @@ public class GameTests
 		Assert.Equal(925, Pref(StaticVariables.sv_iprefMoneyEarned));
 		Assert.Equal(2, Pref(StaticVariables.sv_iprefLevels));
 		Assert.Equal("1100000000000000000000000", PlayerPrefs.GetString(StaticVariables.sv_LevelSelectionArray));
+		Assert.StartsWith("3,2,3,", PlayerPrefs.GetString(StaticVariables.sv_LevelSelectionWatchVideoArray));
 		string _out = _play.Do("wait 4", "show");
 		Assert.Contains("mtext_cashEarned: 925", _out);
 		Assert.Contains("playing: audio_levelWin", _out);

@@ -83,6 +83,8 @@ public class LevelSelectionTests
 		Open(_play);
 		Assert.Equal(Vector3.zero, Play.Find("WatchVideo_3").transform.localScale);
 		Assert.Equal(Vector3.one, Play.Find("WatchVideo_2").transform.localScale);
+		GameObject _button = Play.Find("WatchVideo_2");
+		Assert.DoesNotContain("rewarded video", _play.Printed(() => { _button.SendMessage("OnMouseDown"); _button.SendMessage("OnMouseExit"); _button.SendMessage("OnMouseUp"); }));
 		Assert.Contains("Toast: watch 2 Videos", _play.Do("touch WatchVideo_2"));
 		Assert.StartsWith("3,2,3,", PlayerPrefs.GetString(StaticVariables.sv_LevelSelectionWatchVideoArray));
 		_play.Do("touch WatchVideo_2", "touch WatchVideo_2");
