@@ -21,10 +21,10 @@ public class Example3DObjectCharacter : MonoBehaviour {
 	[SerializeField]
 	private GameObject CameraObj;
 	
-	float xx;
-	float zz;
-	float zz1;
-	float yy;
+	float xPos;
+	float scaleZ;
+	float zPos;
+	float yPos;
 	float scaY;
 	float aa=0.5f;
 	Vector3 mv_lastPosi;
@@ -99,23 +99,23 @@ public class Example3DObjectCharacter : MonoBehaviour {
 		//And also set rotation and pull to the front every object according to last position
 		for(int i=0; i<obj.Length; i++){
 
-			xx=minXPos+(i*( xDist*swipeSmoothFactor)) - swipeCtrl.smoothValue*swipeSmoothFactor * xDist;
+			xPos=minXPos+(i*( xDist*swipeSmoothFactor)) - swipeCtrl.smoothValue*swipeSmoothFactor * xDist;
 
-			// Clamping to the range 0..0 always gives 0, so zz is always 16 and yy always 0.4.
-			// Only zz1 varies with distance: 0.55 at the centre, falling to 0.535 at three or more
+			// Clamping to the range 0..0 always gives 0, so scaleZ is always 16 and yPos always 0.4.
+			// Only zPos varies with distance: 0.55 at the centre, falling to 0.535 at three or more
 			// steps away.
-			zz=2f*(8f - Mathf.Clamp(  (Mathf.Abs( i-swipeCtrl.smoothValue) ) ,0f,0f));
-			yy=0.4f*(1f - Mathf.Clamp(  (Mathf.Abs( i-swipeCtrl.smoothValue) ) ,0f,0f));
-			zz1=0.005f*(110f - Mathf.Clamp(  (Mathf.Abs( i-swipeCtrl.smoothValue) ) ,0f,3f));
+			scaleZ=2f*(8f - Mathf.Clamp(  (Mathf.Abs( i-swipeCtrl.smoothValue) ) ,0f,0f));
+			yPos=0.4f*(1f - Mathf.Clamp(  (Mathf.Abs( i-swipeCtrl.smoothValue) ) ,0f,0f));
+			zPos=0.005f*(110f - Mathf.Clamp(  (Mathf.Abs( i-swipeCtrl.smoothValue) ) ,0f,3f));
 			scaY=0.13f*(110f - Mathf.Clamp(  (Mathf.Abs( i-swipeCtrl.smoothValue) ) ,0f,10f));
 			obj[i].transform.localEulerAngles=new Vector3(0,( i-swipeCtrl.smoothValue)*-20,0);
 
 
 
 
-			obj[i].transform.localPosition=new Vector3((xx-1),yy  ,zz1	);
+			obj[i].transform.localPosition=new Vector3((xPos-1),yPos  ,zPos	);
 
-			obj[i].transform.localScale = new Vector3(zz/12,zz/12,zz);
+			obj[i].transform.localScale = new Vector3(scaleZ/12,scaleZ/12,scaleZ);
 
 		}
 

@@ -48,11 +48,11 @@ public class GameManager : MonoBehaviour
     public GameObject Watch_Video,Unlock_Resume,Resume_Text;
     public GameObject Watch_Video_InGame;
     public GameObject[] mg_playerCarArrayTrailer;
-    private Rigidbody RCCCUrrentTrailerRigidBody;
+    private Rigidbody RCCCurrentTrailerRigidBody;
 
     private LevelData script_levelData;
-	private RCC_CarControllerV3 RCCCUrrentCar;
-	private ConfigurableJoint RCCCUrrentTrailer;
+	private RCC_CarControllerV3 RCCCurrentCar;
+	private ConfigurableJoint RCCCurrentTrailer;
     
     /// <summary>
     /// With the UnlockResumes key present, the resume runs on its own after one second and the
@@ -253,14 +253,14 @@ public class GameManager : MonoBehaviour
             Debug.LogError("Mission Type Not Set");
         }
 
-        RCCCUrrentCar = mg_playerCarArray[StaticVariables.sv_iselectedCar - 1].GetComponent<RCC_CarControllerV3>();
+        RCCCurrentCar = mg_playerCarArray[StaticVariables.sv_iselectedCar - 1].GetComponent<RCC_CarControllerV3>();
 
 		// The trailer array runs parallel to the car array, and a null entry means that car has no
 		// trailer.
 		if(mg_playerCarArrayTrailer[StaticVariables.sv_iselectedCar - 1] != null)
 		{
-			RCCCUrrentTrailer = mg_playerCarArrayTrailer[StaticVariables.sv_iselectedCar - 1].GetComponent<ConfigurableJoint>();
-            RCCCUrrentTrailerRigidBody = mg_playerCarArrayTrailer[StaticVariables.sv_iselectedCar - 1].GetComponent<Rigidbody>();
+			RCCCurrentTrailer = mg_playerCarArrayTrailer[StaticVariables.sv_iselectedCar - 1].GetComponent<ConfigurableJoint>();
+            RCCCurrentTrailerRigidBody = mg_playerCarArrayTrailer[StaticVariables.sv_iselectedCar - 1].GetComponent<Rigidbody>();
         }
     }
 
@@ -357,17 +357,17 @@ public class GameManager : MonoBehaviour
             AchievementHandler.staticscript.GameComplete();
         }
 
-        bool cha = true;
+        bool allGold = true;
         // Checks levels 1 to 24; the gold-medal achievement fires only when every one of them has
         // 3 stars stored.
         for (int l = 1; l < 25; l++)
         {
             if (PlayerPrefs.GetInt(StaticVariables._levelStarsData + l.ToString()) != 3)
             {
-                cha = false;
+                allGold = false;
             }
         }
-        if (cha)
+        if (allGold)
         {
             AchievementHandler.staticscript.AllLevelsGoldMedal();
         }
@@ -601,33 +601,33 @@ public class GameManager : MonoBehaviour
         }
         else
         {
-            RCCCUrrentCar.repairNow = true;
-            RCCCUrrentCar.handbrakeInput = 1e+06f;
-            RCCCUrrentCar.GetComponent<Rigidbody>().velocity = Vector3.zero;
+            RCCCurrentCar.repairNow = true;
+            RCCCurrentCar.handbrakeInput = 1e+06f;
+            RCCCurrentCar.GetComponent<Rigidbody>().velocity = Vector3.zero;
 
             // One second later the repair, brake and gravity changes are undone, which gives the
             // car time to settle at the save point.
             Invoke("UndoingResets", 1);
-            RCCCUrrentCar.transform.position = SavePointHandler._instance.LastSavePointTransform.position;
-            RCCCUrrentCar.transform.rotation = SavePointHandler._instance.LastSavePointTransform.rotation;
-            RCCCUrrentCar.GetComponent<Rigidbody>().useGravity = false;
+            RCCCurrentCar.transform.position = SavePointHandler._instance.LastSavePointTransform.position;
+            RCCCurrentCar.transform.rotation = SavePointHandler._instance.LastSavePointTransform.rotation;
+            RCCCurrentCar.GetComponent<Rigidbody>().useGravity = false;
         }
 
-        if (RCCCUrrentTrailer && RCCCUrrentTrailer.gameObject != null)
+        if (RCCCurrentTrailer && RCCCurrentTrailer.gameObject != null)
         {
 
             // The trailer's joint is locked and its gravity off for 0.2 s so it does not swing
             // during the reset.
-            RCCCUrrentTrailer.angularXMotion = ConfigurableJointMotion.Locked;
-            RCCCUrrentTrailer.angularYMotion = ConfigurableJointMotion.Locked;
+            RCCCurrentTrailer.angularXMotion = ConfigurableJointMotion.Locked;
+            RCCCurrentTrailer.angularYMotion = ConfigurableJointMotion.Locked;
 
-            RCCCUrrentTrailerRigidBody.velocity = Vector3.zero;
-            RCCCUrrentTrailerRigidBody.angularVelocity = Vector3.zero;
-            RCCCUrrentTrailerRigidBody.useGravity = false;
+            RCCCurrentTrailerRigidBody.velocity = Vector3.zero;
+            RCCCurrentTrailerRigidBody.angularVelocity = Vector3.zero;
+            RCCCurrentTrailerRigidBody.useGravity = false;
             if (SavePointHandler._instance.LastSavePointTransformTrailer != null)
             {
-                RCCCUrrentTrailer.transform.position = SavePointHandler._instance.LastSavePointTransformTrailer.position;
-                RCCCUrrentTrailer.transform.rotation = SavePointHandler._instance.LastSavePointTransformTrailer.rotation;
+                RCCCurrentTrailer.transform.position = SavePointHandler._instance.LastSavePointTransformTrailer.position;
+                RCCCurrentTrailer.transform.rotation = SavePointHandler._instance.LastSavePointTransformTrailer.rotation;
             }
 
             Invoke("ResettingTrailers", 0.2f);
@@ -640,17 +640,17 @@ public class GameManager : MonoBehaviour
 
     void ResettingTrailers()
     {
-        RCCCUrrentTrailer.angularXMotion = ConfigurableJointMotion.Free;
-        RCCCUrrentTrailer.angularYMotion = ConfigurableJointMotion.Free;
+        RCCCurrentTrailer.angularXMotion = ConfigurableJointMotion.Free;
+        RCCCurrentTrailer.angularYMotion = ConfigurableJointMotion.Free;
 
-        RCCCUrrentTrailerRigidBody.useGravity = true;
+        RCCCurrentTrailerRigidBody.useGravity = true;
     }
 
     void UndoingResets()
     {
-        RCCCUrrentCar.repairNow = false;
-        RCCCUrrentCar.handbrakeInput = 0;
-        RCCCUrrentCar.GetComponent<Rigidbody>().useGravity = true;
+        RCCCurrentCar.repairNow = false;
+        RCCCurrentCar.handbrakeInput = 0;
+        RCCCurrentCar.GetComponent<Rigidbody>().useGravity = true;
     }
 
     public RCC_CarControllerV3[] selectableVehicles;

@@ -39,7 +39,7 @@ public class PathIndicator : MonoBehaviour
 	{
 		if(Input.GetKeyDown( KeyCode.X))
 		{
-			Debug.Log("Path: "+ CheckIfAllPathSCrossed());
+			Debug.Log("Path: "+ CheckIfAllPathsCrossed());
 		}
 	}
 
@@ -60,7 +60,7 @@ public class PathIndicator : MonoBehaviour
 	/// True only when every trigger is inactive. An empty array returns the previous result, which
 	/// starts as false.
 	/// </summary>
-	public bool CheckIfAllPathSCrossed()
+	public bool CheckIfAllPathsCrossed()
 	{
 		for(int i = 0; i < script_pathArray.Length; i++)
 		{

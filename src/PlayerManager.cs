@@ -179,7 +179,7 @@ public class PlayerManager : MonoBehaviour
 			if(script_coltrig.ParkCheck())
 			{
  
-				if(PathIndicator.staticscript.CheckIfAllPathSCrossed())
+				if(PathIndicator.staticscript.CheckIfAllPathsCrossed())
 				{
                     // One parking is consumed before GameManager is asked whether the level is
                     // complete.

@@ -94,7 +94,7 @@ public class TutorialHandler : MonoBehaviour {
 
 
 			case 6:
-			Invoke ("endtutorial", 0.2f);
+			Invoke ("ShowTutorialCompleted", 0.2f);
 			mImg_finger4.gameObject.SetActive (false);
 			mg_btnOk.SetActive (false);
 			break;
@@ -115,7 +115,7 @@ public class TutorialHandler : MonoBehaviour {
 			break;
 		}	
 	}
-	void endtutorial()
+	void ShowTutorialCompleted()
 	{
 		mg_btnOk.SetActive (true);
 			mtext_instructions.text = "Congratulations . Tutorial Completed.";

@@ -50,7 +50,7 @@ public class VehicleVideoManager : MonoBehaviour {
 
 videounlock =  false;
         _instance = this;
-        CheckPlayerPrefss();
+        CheckPlayerPrefs();
 
    	}
 
@@ -58,7 +58,7 @@ videounlock =  false;
     /// PlayerPrefs.GetInt returns 0 for a missing key, so a slot whose count was never saved starts
     /// with its video button hidden.
     /// </summary>
-    private void CheckPlayerPrefss()
+    private void CheckPlayerPrefs()
     {
         if (PlayerPrefs.GetInt(StaticVariables.sv_videoCount) <= 0)
         {

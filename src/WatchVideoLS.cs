@@ -10,7 +10,7 @@ public class WatchVideoLS : MonoBehaviour {
 	public TextMesh VideoText;
 	bool isClicked;
 	bool isUnlockable;
-	string[] Splitter;
+	string[] savedCounts;
 	int currentValue ;
 	public SelectedLevel selectedLevelRef;
 	int currentVideoLevel;
@@ -33,13 +33,13 @@ public class WatchVideoLS : MonoBehaviour {
 		this.transform.localScale = Vector3.zero;
 		// The object name must contain '_' followed by an integer, or int.Parse or the array index
 		// throws.
-		string[] _tempSplitter = gameObject.name.Split('_');
-		currentVideoLevel = int.Parse(_tempSplitter[1]);
-		Splitter = PlayerPrefs.GetString(StaticVariables.sv_LevelSelectionWatchVideoArray).Split(',');
+		string[] _nameParts = gameObject.name.Split('_');
+		currentVideoLevel = int.Parse(_nameParts[1]);
+		savedCounts = PlayerPrefs.GetString(StaticVariables.sv_LevelSelectionWatchVideoArray).Split(',');
 
 		// Index must lie inside the saved list. Every entry must parse as an int, which means an
 		// empty list, or an empty entry at Index, throws.
-		currentValue = int.Parse(Splitter[Index]);
+		currentValue = int.Parse(savedCounts[Index]);
 
 		int unlockLevels = PlayerPrefs.GetInt(StaticVariables.sv_iprefLevels);
 		VideoText.text="Watch  "+currentValue.ToString()+"  Videos \n   To Unlock";
@@ -83,7 +83,7 @@ public class WatchVideoLS : MonoBehaviour {
 			currentValue--;
 			VideoNumber = currentValue;
 			VideoText.text="Watch  "+currentValue.ToString()+"  Videos \n   To Unlock";
-			Splitter[Index] = currentValue.ToString();
+			savedCounts[Index] = currentValue.ToString();
 			string _stringLevelsToClear = PlayerPrefs.GetString(StaticVariables.sv_LevelSelectionArray);
 			string _stringArray = _stringLevelsToClear;
 			char[] _characters = _stringArray.ToCharArray();
@@ -101,11 +101,11 @@ public class WatchVideoLS : MonoBehaviour {
 			}
 
 			string _tempstringArrayWatchVideo = "";
-			string[] ArrayTempString = PlayerPrefs.GetString(StaticVariables.sv_LevelSelectionWatchVideoArray).Split(',');
-			for(int i=0; i<ArrayTempString.Length;i++)
+			string[] _watchVideoEntries = PlayerPrefs.GetString(StaticVariables.sv_LevelSelectionWatchVideoArray).Split(',');
+			for(int i=0; i<_watchVideoEntries.Length;i++)
 			{
 				// The entries are joined without commas, so each entry must be a single character.
-				_tempstringArrayWatchVideo+=ArrayTempString[i];
+				_tempstringArrayWatchVideo+=_watchVideoEntries[i];
 			}
 
 			_stringArray = _tempstringArrayWatchVideo;
@@ -114,12 +114,12 @@ public class WatchVideoLS : MonoBehaviour {
 			// "3,2,5," joins to "325", index 1 becomes '1', and "3,1,5," is saved.
 			_chars[Index] = char.Parse(currentValue.ToString());
 
-			string TempStringArrayoflSwatchVideo = "";
+			string _newWatchVideoArray = "";
 			for(int i =0;i<_chars.Length;i++)
 			{
-				TempStringArrayoflSwatchVideo+=_chars[i]+",";
+				_newWatchVideoArray+=_chars[i]+",";
 			}
-			PlayerPrefs.SetString(StaticVariables.sv_LevelSelectionWatchVideoArray,TempStringArrayoflSwatchVideo);
+			PlayerPrefs.SetString(StaticVariables.sv_LevelSelectionWatchVideoArray,_newWatchVideoArray);
 			PlayerPrefs.SetString(StaticVariables.sv_LevelSelectionArray,tempString);
 			PlayerPrefs.Save();
 			if(isClicked && currentValue == 0)

@@ -16,7 +16,7 @@ public class WatchVideoLSHandlerNew : MonoBehaviour {
 	void Start()
 	{
 
-		Invoke("delayfun",2.0f);
+		Invoke("ShowFirstLockedLevelButton",2.0f);
 	}
 
 
@@ -25,7 +25,7 @@ public class WatchVideoLSHandlerNew : MonoBehaviour {
 	/// <summary>
 	/// Reveals the video button of the first locked level, if any level is still locked.
 	/// </summary>
-	void delayfun()
+	void ShowFirstLockedLevelButton()
 	{
 		int _unlocked = PlayerPrefs.GetInt(StaticVariables.sv_iprefLevels);
 		if (_unlocked < WatchVideoButtons.Length)

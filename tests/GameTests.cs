@@ -81,9 +81,9 @@ public class GameTests
 		Assert.False(_markers[0].gameObject.activeSelf);
 		Assert.True(_markers[1].mbox_col.enabled);
 		Assert.Equal(Color.green, _markers[1].GetComponent<Renderer>().material.GetColor("_Color"));
-		Assert.False(PathIndicator.staticscript.CheckIfAllPathSCrossed());
+		Assert.False(PathIndicator.staticscript.CheckIfAllPathsCrossed());
 		_play.Do("move Car1 0 0 40");
-		Assert.True(PathIndicator.staticscript.CheckIfAllPathSCrossed());
+		Assert.True(PathIndicator.staticscript.CheckIfAllPathsCrossed());
 	}
 
 	[Fact]
