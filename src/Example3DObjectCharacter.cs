@@ -25,8 +25,6 @@ public class Example3DObjectCharacter : MonoBehaviour {
 	float scaleZ;
 	float zPos;
 	float yPos;
-	float scaY;
-	float aa=0.5f;
 	Vector3 mv_lastPosi;
 	/// <summary>
 	/// Needs at least two objects, because maxValue is obj.Length - 1 and it divides both partWidth
@@ -107,7 +105,6 @@ public class Example3DObjectCharacter : MonoBehaviour {
 			scaleZ=2f*(8f - Mathf.Clamp(  (Mathf.Abs( i-swipeCtrl.smoothValue) ) ,0f,0f));
 			yPos=0.4f*(1f - Mathf.Clamp(  (Mathf.Abs( i-swipeCtrl.smoothValue) ) ,0f,0f));
 			zPos=0.005f*(110f - Mathf.Clamp(  (Mathf.Abs( i-swipeCtrl.smoothValue) ) ,0f,3f));
-			scaY=0.13f*(110f - Mathf.Clamp(  (Mathf.Abs( i-swipeCtrl.smoothValue) ) ,0f,10f));
 			obj[i].transform.localEulerAngles=new Vector3(0,( i-swipeCtrl.smoothValue)*-20,0);
 
 

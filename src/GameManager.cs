@@ -84,7 +84,7 @@ public class GameManager : MonoBehaviour
 
     void Awake()
     {
-        fadeImage.GetComponent<Image>().enabled = true;
+        fadeImage.enabled = true;
         StartCoroutine("ImageFadeOne");
         StartCoroutine("AutoCamDeactivate");
 
@@ -99,7 +99,7 @@ public class GameManager : MonoBehaviour
         }
         else
         {
-            helpImage.GetComponent<Image>().enabled = false;
+            helpImage.enabled = false;
         }
 
         if (staticscript == null)
@@ -117,7 +117,7 @@ public class GameManager : MonoBehaviour
         yield return new WaitForSeconds(2f);
         
         Debug.Log("show help here");
-        helpImage.GetComponent<Image>().enabled = true;
+        helpImage.enabled = true;
         helpImage.CrossFadeAlpha(1f, 0.5f, false);
         StartCoroutine("fadeOutHelpImage");
     }
@@ -288,8 +288,6 @@ public class GameManager : MonoBehaviour
 
         if (script_levelData.enum_missionType == e_MissionType.Crash)
         {
-            float levelfinishmin = Mathf.Floor(mf_playTime / 60);
-            float levelfinishsec = mf_playTime % 60;
 
             if (mf_playTime <= 45)
             {
@@ -574,7 +572,7 @@ public class GameManager : MonoBehaviour
     public void FadeRetryImageOn()
     {
         print("change cam values");
-        fadeImageRetry.GetComponent<Image>().enabled = true;
+        fadeImageRetry.enabled = true;
        
         Invoke("FadeRetryImageOff", 1.2f);       
     }
@@ -586,7 +584,7 @@ public class GameManager : MonoBehaviour
 
     void DeactivateRetryFadeImage()
     {
-        fadeImageRetry.GetComponent<Image>().enabled = false;
+        fadeImageRetry.enabled = false;
     }
 
     public void WatchVideoToResumePreFail()

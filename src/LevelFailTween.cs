@@ -117,7 +117,6 @@ public class LevelFailTween : MonoBehaviour
         GameManager.staticscript.StopCountCoroutine();
         GirlGameConfigs.mee.showAnyRewardedVideo(GTARewardType.fullhealthresume);
         Debug.Log("continue button clicked");
-        GameObject temp = GameObject.Find("Pivot");
         
         NewUI.Instance.HideNewAllUI();
     }

@@ -112,7 +112,7 @@ public class LevelSelectionManager : MonoBehaviour
 		if (PlayerPrefs.GetInt(StaticVariables.sv_iprefLevels) == 25 && PlayerPrefs.GetString(StaticVariables.sv_LevelSelectionArray) == "1111111111111111111111111" && PlayerPrefs.GetString(StaticVariables.sv_prefVehiclesBought) == "1111111111")
 		{
 
-			store_unlockAllCarsAndLevelsBtn.gameObject.SetActive(false);
+			store_unlockAllCarsAndLevelsBtn.SetActive(false);
 		}
 		UpdateMoneyText();
 
@@ -136,7 +136,7 @@ public class LevelSelectionManager : MonoBehaviour
 
 		if (PlayerPrefs.GetString(GirlGameConfigs.NoAdsDone) == "true")
 		{
-			store_NoadsBtn.gameObject.SetActive(false);
+			store_NoadsBtn.SetActive(false);
 		}
 	}
 
@@ -455,15 +455,15 @@ public class LevelSelectionManager : MonoBehaviour
 		script_watchVideo.gameObject.SetActive (false);
 		script_UnlockLevels.gameObject.SetActive (false);
 
-		store_unlockAllLevelsBtn.gameObject.SetActive (false);
+		store_unlockAllLevelsBtn.SetActive (false);
 
 	
 	}
 	public void DisableCarsAndLevelsBtn(){
-		store_unlockAllCarsAndLevelsBtn.gameObject.SetActive (false);
+		store_unlockAllCarsAndLevelsBtn.SetActive (false);
 		// Also hides the same button on the car selection screen, so
 		// CarSelectionUIHandler.staticscript must be set when this runs.
-		CarSelectionUIHandler.staticscript.store_unlockAllCarsAndLevelsBtn.gameObject.SetActive (false);
+		CarSelectionUIHandler.staticscript.store_unlockAllCarsAndLevelsBtn.SetActive (false);
 
 	}
 

@@ -36,8 +36,8 @@ public class MenuPopUpEffects : MonoBehaviour {
         {
             // Needs at least two buttons. Delay is (i+1.2)*0.2, e.g. i=0 gives 0.24 s and i=1
             // gives 0.44 s.
-            iTween.MoveTo(MenuButtons[0].gameObject, iTween.Hash("y", -160, "time", 1, "islocal", true, "delay", (i+1.2)*0.2, "easetype", iTween.EaseType.easeOutBack));
-            iTween.MoveTo(MenuButtons[1].gameObject, iTween.Hash("y", 313, "time", 1, "islocal", true, "delay", (i+1.2)*0.2, "easetype", iTween.EaseType.easeOutBack));
+            iTween.MoveTo(MenuButtons[0], iTween.Hash("y", -160, "time", 1, "islocal", true, "delay", (i+1.2)*0.2, "easetype", iTween.EaseType.easeOutBack));
+            iTween.MoveTo(MenuButtons[1], iTween.Hash("y", 313, "time", 1, "islocal", true, "delay", (i+1.2)*0.2, "easetype", iTween.EaseType.easeOutBack));
         }
         StartCoroutine("CarFade");
     }

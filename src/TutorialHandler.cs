@@ -57,7 +57,7 @@ public class TutorialHandler : MonoBehaviour {
 				StaticVariables.enum_GameState = e_GameState.Tutorial;
 				mg_tutorialPage.SetActive (true);
 				mImg_finger1.gameObject.SetActive (true);
-				mg_tutorialAlpha.gameObject.SetActive (true);
+				mg_tutorialAlpha.SetActive (true);
 				break;
 
 			case 2:
@@ -125,7 +125,7 @@ public class TutorialHandler : MonoBehaviour {
 	{
 		mg_tutorialPage.SetActive(false);
 		PlayerPrefs.SetInt(StaticVariables.sv_ipreftutorial,1);
-		mg_tutorialAlpha.gameObject.SetActive (false);
+		mg_tutorialAlpha.SetActive (false);
 	}	
 
 	public void RemoveTuts()

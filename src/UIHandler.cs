@@ -52,17 +52,17 @@ public class UIHandler : MonoBehaviour {
 
 		if(_starValue == 1)
 		{
-			_cashValue = (int)(500 + 125*StaticVariables.sv_ilevelSelected);
+			_cashValue = 500 + 125*StaticVariables.sv_ilevelSelected;
 
 		}
 		else if(_starValue == 2)
 		{
-			_cashValue = (int)(500 + 275*StaticVariables.sv_ilevelSelected);
+			_cashValue = 500 + 275*StaticVariables.sv_ilevelSelected;
 
 		}
 		else if(_starValue == 3)
 		{
-			_cashValue = (int)(500 + 425*StaticVariables.sv_ilevelSelected);
+			_cashValue = 500 + 425*StaticVariables.sv_ilevelSelected;
 
 		}
 
@@ -100,7 +100,7 @@ public class UIHandler : MonoBehaviour {
 
 		Debug.Log ("ui resume");
 
-		GameManager.staticscript.fadeImage.GetComponent<Image>().enabled = false;
+		GameManager.staticscript.fadeImage.enabled = false;
 		PauseUITween.staticscript.Fade(0.75f, 0);
 		StartCoroutine(PauseUITween.staticscript.SlideInPanelOut(0.15f));
 		StartCoroutine(PauseFalseDelay(1));

@@ -41,7 +41,6 @@ public class WatchVideoLS : MonoBehaviour {
 		// empty list, or an empty entry at Index, throws.
 		currentValue = int.Parse(savedCounts[Index]);
 
-		int unlockLevels = PlayerPrefs.GetInt(StaticVariables.sv_iprefLevels);
 		VideoText.text="Watch  "+currentValue.ToString()+"  Videos \n   To Unlock";
 
 		// A level whose count is already 0 is shown at full colour and treated as unlocked when
@@ -85,8 +84,7 @@ public class WatchVideoLS : MonoBehaviour {
 			VideoText.text="Watch  "+currentValue.ToString()+"  Videos \n   To Unlock";
 			savedCounts[Index] = currentValue.ToString();
 			string _stringLevelsToClear = PlayerPrefs.GetString(StaticVariables.sv_LevelSelectionArray);
-			string _stringArray = _stringLevelsToClear;
-			char[] _characters = _stringArray.ToCharArray();
+			char[] _characters = _stringLevelsToClear.ToCharArray();
 			// CurrentLevelIs is 1-based. The level's character is '0' while videos remain and
 			// becomes '1' when the count reaches zero.
 			_characters[selectedLevelRef.CurrentLevelIs()-1] = '0';
@@ -108,8 +106,7 @@ public class WatchVideoLS : MonoBehaviour {
 				_tempstringArrayWatchVideo+=_watchVideoEntries[i];
 			}
 
-			_stringArray = _tempstringArrayWatchVideo;
-			char[] _chars = _stringArray.ToCharArray();
+			char[] _chars = _tempstringArrayWatchVideo.ToCharArray();
 			// char.Parse only accepts a one-character string, so counts above 9 throw. Example:
 			// "3,2,5," joins to "325", index 1 becomes '1', and "3,1,5," is saved.
 			_chars[Index] = char.Parse(currentValue.ToString());

@@ -144,8 +144,7 @@ public class WatchVideoLSHandlerNew : MonoBehaviour {
 	public void UpdateStatusOfUnlock(int val)
 	{
 		string _stringLevelsToClear = PlayerPrefs.GetString(StaticVariables.sv_LevelSelectionArray);
-		string _stringArray = _stringLevelsToClear;
-		char[] _characters = _stringArray.ToCharArray();
+		char[] _characters = _stringLevelsToClear.ToCharArray();
 		_characters[val-1] = '1';
 		string tempString = "";
 		for(int i=0; i<_characters.Length;i++)
