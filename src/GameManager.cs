@@ -269,7 +269,7 @@ public class GameManager : MonoBehaviour
 
 
     /// <summary>
-    /// Level the complete.
+    /// Completes the level.
     /// </summary>
     public void LevelComplete()
     {
@@ -373,7 +373,7 @@ public class GameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// To chk the starts achieved
+    /// Saves the level's stars when they beat the stored ones.
     /// </summary>
     /// <param name="_star">stars got.</param>
     public void StarCheck(int _star)
@@ -463,7 +463,7 @@ public class GameManager : MonoBehaviour
 
 
     /// <summary>
-    /// Deductions the of time.
+    /// Counts the remaining time down.
     /// </summary>
     private void DeductionOfTime()
     {
@@ -490,7 +490,7 @@ public class GameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Calculations the time.
+    /// Counts the play time up.
     /// </summary>
     private void CalculationGameTime()
     {
